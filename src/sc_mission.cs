@@ -226,19 +226,19 @@ public class sc_mission : MonoBehaviour
         if (MinimapObj != null && !MinimapObj.activeSelf) MinimapObj.SetActive(true);
         if (OtherObj != null && !OtherObj.activeSelf) OtherObj.SetActive(true);
 
-        // After a cutscene, only the input set matching the player's state is re-enabled. The car
-        // input is used when not sitting, the player input when sitting, as the code is written.
+        // After a cutscene, only the input set matching the player's state is re-enabled: the
+        // player input on foot, the car input when sitting.
         if (!Once)
             if (player_sc.man_script.doing != "sit_vehicle")
             {
-                if (PlayerInput != null) PlayerInput.SetActive(false);
-                if (CarInput != null) CarInput.SetActive(true);
+                if (PlayerInput != null) PlayerInput.SetActive(true);
+                if (CarInput != null) CarInput.SetActive(false);
                 Once = true;
             }
             else
             {
-                if (PlayerInput != null) PlayerInput.SetActive(true);
-                if (CarInput != null) CarInput.SetActive(false);
+                if (PlayerInput != null) PlayerInput.SetActive(false);
+                if (CarInput != null) CarInput.SetActive(true);
                 Once = true;
             }
 
