@@ -42,18 +42,12 @@ namespace UnityEngine
             return base.GetHashCode();
         }
         /// <summary>
-        ///  A game object leaves the scene with its components and children; a component leaves its object
+        ///  The game object leaves the scene with its components and children
         /// </summary>
         public static void Destroy(Object _object)
         {
-            _object.destroyed = true;
-            GameObject game_object = _object as GameObject;
-            if (ReferenceEquals(game_object, null))
-            {
-                Component component = (Component)_object;
-                component.gameObject.components.Remove(component);
-                return;
-            }
+            GameObject game_object = (GameObject)_object;
+            game_object.destroyed = true;
             GameObject.scene.Remove(game_object);
             game_object.transform.parent = null;
             foreach (Component component in game_object.components) component.destroyed = true;
