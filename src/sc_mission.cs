@@ -32,7 +32,7 @@ public class sc_mission : MonoBehaviour
     // Список событий
     public List<ClassMission> @event = new List<ClassMission>();
     // список объектов
-    List<ClassMissionObject> misssion_objects = new List<ClassMissionObject>();
+    List<ClassMissionObject> mission_objects = new List<ClassMissionObject>();
     // current event
     ClassMission current_event = null;
     // Редактор события
@@ -950,7 +950,7 @@ public class sc_mission : MonoBehaviour
     {
         // Clears only this list. Spawned scene objects and the per-event objects lists are left as
         // they are.
-        misssion_objects.Clear();
+        mission_objects.Clear();
     }
     /// <summary>
     ///  Миссия завершена - обнуляем события и выводим информации о прохождении
