@@ -955,13 +955,13 @@ public class sc_mission : MonoBehaviour
     /// <summary>
     ///  Миссия завершена - обнуляем события и выводим информации о прохождении
     /// </summary>
-    public virtual void MissionComplate(bool _index, int _money)
+    public virtual void MissionComplate(bool _complete, int _money)
     {
         // The state is reset before the result is reported, so Update stops checking conditions in
         // the same frame.
         current_event = null;
         num_event = 0;
-        script_mission.MissionComplate(_index, _money, false, false);
+        script_mission.MissionComplate(_complete, _money, false, false);
         ClearObjects();
 
         script_mission.label_timer.enabled = false;
@@ -972,7 +972,7 @@ public class sc_mission : MonoBehaviour
         {
             // PlayerPrefs are written only on success, before the load, so the "Loading" scene can
             // read them.
-            if(_index)
+            if(_complete)
             {
                 PlayerPrefs.SetInt("missionZero", NumberLoadScene);
                 if (OnAdvanstedControl) PlayerPrefs.SetInt("advancedControl", 1);
