@@ -762,11 +762,11 @@ public class sc_mission : MonoBehaviour
                     if (obj_to) _to = obj_to.position;
 
                     // In byStep mode the current target gets an icon once, tracked by step_icon.
-                    // The last step uses a separate fixed icon index.
+                    // The last step uses the finish icon.
                     if (_next_event.type_distance == MisDistanceType.byStep && obj_to && _next_event.step_minimap_icon > MinimapObject.NULL && !_dis.step_icon)
                     {
                         int icon = (int)_next_event.step_minimap_icon;
-                        if (i >= _next_event.distance.Count - 1) icon = 6;
+                        if (i >= _next_event.distance.Count - 1) icon = (int)MinimapObject.finish;
                         game_sc.CreateMinimapObject(icon, obj_to, Vector3.zero);
                         // Each step marker faces the next step's point. The last step keeps its
                         // rotation.
