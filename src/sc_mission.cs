@@ -897,8 +897,7 @@ public class sc_mission : MonoBehaviour
                 // Display of the time left as minutes : seconds. _timer / 60 is integer division.
                 // Example: 75 s left gives 1 and 75 - 60 = 15, shown as "1 : 15".
                 int _timer = Mathf.CeilToInt(_next_event.timer - _next_event.temp_timer);
-                string _seconds = Mathf.Ceil(_timer / 60) + " : " + (_timer - Mathf.Ceil(_timer / 60) * 60);
-                script_mission.label_timer.text = _seconds;
+                script_mission.label_timer.text = Mathf.Ceil(_timer / 60) + " : " + (_timer - Mathf.Ceil(_timer / 60) * 60);
             }
             // если время закончится - ивент провалится
             if (_next_event.temp_timer >= _next_event.timer)
@@ -1022,8 +1021,7 @@ public class sc_mission : MonoBehaviour
     /// </summary>
     public virtual void AddEvent()
     {
-        ClassMission add_event = new ClassMission();
-        @event.Add(add_event);
+        @event.Add(new ClassMission());
     }
     /// <summary>
     ///  Удаляем событие
@@ -1037,8 +1035,7 @@ public class sc_mission : MonoBehaviour
     /// </summary>
     public virtual void AddCar(ClassCreate _create)
     {
-        ClassCarCreate add_car = new ClassCarCreate();
-        _create.create_car.Add(add_car);
+        _create.create_car.Add(new ClassCarCreate());
     }
     /// <summary>
     ///  Удаляем созданную машину
@@ -1052,8 +1049,7 @@ public class sc_mission : MonoBehaviour
     /// </summary>
     public virtual void AddMan(ClassCreate _create)
     {
-        ClassManCreate add_man = new ClassManCreate();
-        _create.create_man.Add(add_man);
+        _create.create_man.Add(new ClassManCreate());
     }
     /// <summary>
     ///  Удаляем созданного NPC
@@ -1067,8 +1063,7 @@ public class sc_mission : MonoBehaviour
     /// </summary>
     public virtual void AddObject(ClassCreate _create)
     {
-        ClassObjectCreate add_object = new ClassObjectCreate();
-        _create.create_object.Add(add_object);
+        _create.create_object.Add(new ClassObjectCreate());
     }
     /// <summary>
     ///  Удаляем созданный объект
@@ -1083,8 +1078,7 @@ public class sc_mission : MonoBehaviour
     /// </summary>
     public virtual void AddEditCar(ClassEdit _edit)
     {
-        ClassCarEdit add_car = new ClassCarEdit();
-        _edit.car.Add(add_car);
+        _edit.car.Add(new ClassCarEdit());
     }
     /// <summary>
     ///  Перестаем изменять машину
@@ -1098,8 +1092,7 @@ public class sc_mission : MonoBehaviour
     /// </summary>
     public virtual void AddEditMan(ClassEdit _edit)
     {
-        ClassManEdit add_man = new ClassManEdit();
-        _edit.man.Add(add_man);
+        _edit.man.Add(new ClassManEdit());
     }
     /// <summary>
     ///  Перестаем изменять NPC
@@ -1113,8 +1106,7 @@ public class sc_mission : MonoBehaviour
     /// </summary>
     public virtual void AddEditObject(ClassEdit _edit)
     {
-        ClassObjectEdit add_obj = new ClassObjectEdit();
-        _edit.@object.Add(add_obj);
+        _edit.@object.Add(new ClassObjectEdit());
     }
     /// <summary>
     ///  Перестаем изменять объект
@@ -1128,8 +1120,7 @@ public class sc_mission : MonoBehaviour
     /// </summary>
     public virtual void AddDeathObject(List<ClassEventDeath> _death)
     {
-        ClassEventDeath add_death = new ClassEventDeath();
-        _death.Add(add_death);
+        _death.Add(new ClassEventDeath());
     }
     /// <summary>
     ///  Удаляем условие смерти объекта
@@ -1143,8 +1134,7 @@ public class sc_mission : MonoBehaviour
     /// </summary>
     public virtual void AddSitCar(List<ClassMSC> _sit_car)
     {
-        ClassMSC add_sit_car = new ClassMSC();
-        _sit_car.Add(add_sit_car);
+        _sit_car.Add(new ClassMSC());
     }
     /// <summary>
     ///  Удаляем условия посадки NPC в машину
@@ -1158,8 +1148,7 @@ public class sc_mission : MonoBehaviour
     /// </summary>
     public virtual void AddDistance(List<ClassMisDistance> _distance)
     {
-        ClassMisDistance add_distance = new ClassMisDistance();
-        _distance.Add(add_distance);
+        _distance.Add(new ClassMisDistance());
     }
     /// <summary>
     ///  Удаляем условия расстояния объектов
